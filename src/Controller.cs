@@ -1005,6 +1005,7 @@ public class Controller : MonoBehaviour
     public void Rate()
     {
         PlaySound();
+        Application.OpenURL("market://details?id=" + allAds.PACKAGE_NAME);
     }
     public void Resume()
     {

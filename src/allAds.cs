@@ -113,6 +113,7 @@ public class allAds : MonoBehaviour
     // Action Google
     public void LoadAdsInterstitial()
     {
+        SA_Singleton<AndroidAdMobController>.instance.LoadInterstitialAd();
     }
     #region inter/banner/admobnative
     /// <summary>

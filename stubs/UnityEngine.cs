@@ -569,6 +569,14 @@ namespace UnityEngine
         {
             Engine.Load(index);
         }
+
+        /// <summary>
+        /// No store or browser runs here: the address is printed.
+        /// </summary>
+        public static void OpenURL(string url)
+        {
+            Console.WriteLine("Opening " + url);
+        }
     }
 
     public static class Debug
