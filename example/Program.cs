@@ -47,7 +47,7 @@ public static class Program
     /// <summary>
     /// Runs one command and lets its frames pass. Returns what was wrong with it, or null.
     /// </summary>
-    static string Run(string command, string argument)
+    public static string Run(string command, string argument)
     {
         if (command == "wait")
         {
@@ -148,7 +148,7 @@ public static class Program
     /// <summary>
     /// The level selection's part: stores the level and loads the level scene.
     /// </summary>
-    static void LoadLevel(int level)
+    public static void LoadLevel(int level)
     {
         PlayerPrefs.SetInt("CurrentLevel", level);
         Application.LoadLevel(LevelScene.Name);
