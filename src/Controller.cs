@@ -340,7 +340,7 @@ public class Controller : MonoBehaviour
             tasks[3].gameObject.SetActive(true);
             tasks[1].text = "KungFu Robo: " + fRoboCount + " /";
             tasks[1].gameObject.SetActive(true);
-            tasks[4].text = "3";
+            tasks[4].text = "2";
             tasks[4].gameObject.SetActive(true);
         }
         else if (indexLevel == 23)
@@ -433,8 +433,8 @@ public class Controller : MonoBehaviour
         Level_Target.text = Level_Score.ToString();
 
         // l1 is a one-shot latch: once a success coroutine has started, it blocks every later
-        // success check. Levels 1, 2 and 21 set no kill tasks, so they win on score alone here.
-        // Every other level is checked in its own block below.
+        // success check and the time-out fail. Levels 1, 2 and 21 set no kill tasks, so they win
+        // on score alone here. Every other level is checked in its own block below.
         if (Level_Score >= TargetScore && l1 == 0)
         {
             if (indexLevel < 3 || indexLevel == 21)
@@ -881,7 +881,7 @@ public class Controller : MonoBehaviour
             {
                 tasks[0].text = "Cars: " + carCount + " /";
             }
-            if (fRoboCount >= 3)
+            if (fRoboCount >= 2)
             {
                 tasks[1].text = "Completed";
                 tasks[4].gameObject.SetActive(false);
@@ -891,7 +891,7 @@ public class Controller : MonoBehaviour
                 tasks[1].text = "KungFu Robo: " + fRoboCount + " /";
             }
 
-            if (Level_Score >= TargetScore && fRoboCount >= 3 && carCount >= 2 && l1 == 0)
+            if (Level_Score >= TargetScore && fRoboCount >= 2 && carCount >= 2 && l1 == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
@@ -966,8 +966,9 @@ public class Controller : MonoBehaviour
         }
         // interval only goes negative inside convertToHHMMSS. Setting it back to 0 keeps this
         // branch from starting Wait_Fail again next frame. It also stops the time display, because
-        // the next test requires interval > 0.
-        if (interval < 0f)
+        // the next test requires interval > 0. Once a success has started (l1 set), running out of
+        // time no longer fails the level.
+        if (interval < 0f && l1 == 0)
         {
             StartCoroutine(Wait_Fail());
             interval = 0f;

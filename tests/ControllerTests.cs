@@ -114,6 +114,20 @@ public class ControllerTests
         string time = c.Time_Count.text;
         Play.Wait(2);
         Assert.Equal(time, c.Time_Count.text);
+
+        // Level 22's mission asks for 2 KungFu robots and 2 cars.
+        c = Play.Level(22).controller;
+        Play.Do("ok");
+        for (int i = 0; i < 13; i++)
+        {
+            Play.Do("hit", "train");
+        }
+        foreach (string counter in new[] { "fRoboCount", "fRoboCount", "carCount", "carCount" })
+        {
+            Play.Do("kill", counter);
+        }
+        Play.Wait(2.1f);
+        Assert.True(c.SuccessWind1.activeSelf);
     }
 
     [Fact]
