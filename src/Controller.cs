@@ -53,7 +53,7 @@ public class Controller : MonoBehaviour
     public GameObject MainPlayers;
 
     bool time;
-    int l1;
+    int successLatch;
 
     void Start()
     {
@@ -432,16 +432,16 @@ public class Controller : MonoBehaviour
         }
         Level_Target.text = Level_Score.ToString();
 
-        // l1 is a one-shot latch: once a success coroutine has started, it blocks every later
+        // successLatch is one-shot: once a success coroutine has started, it blocks every later
         // success check and the time-out fail. Levels 1, 2 and 21 set no kill tasks, so they win
         // on score alone here. Every other level is checked in its own block below.
-        if (Level_Score >= TargetScore && l1 == 0)
+        if (Level_Score >= TargetScore && successLatch == 0)
         {
             if (indexLevel < 3 || indexLevel == 21)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         // Each level block refreshes its task labels every frame, switching a met goal to
@@ -458,11 +458,11 @@ public class Controller : MonoBehaviour
             {
                 tasks[0].text = "Humans: " + humanCount + " /";
             }
-            if (Level_Score >= TargetScore && humanCount >= 2 && l1 == 0)
+            if (Level_Score >= TargetScore && humanCount >= 2 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 4)
@@ -477,11 +477,11 @@ public class Controller : MonoBehaviour
                 tasks[0].text = "Robots: " + kRobotCount + " /";
             }
 
-            if (Level_Score >= TargetScore && kRobotCount >= 1 && l1 == 0)
+            if (Level_Score >= TargetScore && kRobotCount >= 1 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 5)
@@ -495,11 +495,11 @@ public class Controller : MonoBehaviour
             {
                 tasks[0].text = "Robots: " + kRobotCount + " /";
             }
-            if (Level_Score >= TargetScore && kRobotCount >= 2 && l1 == 0)
+            if (Level_Score >= TargetScore && kRobotCount >= 2 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 6)
@@ -514,11 +514,11 @@ public class Controller : MonoBehaviour
                 tasks[0].text = "Humans: " + humanCount + " /";
             }
 
-            if (Level_Score >= TargetScore && humanCount >= 5 && l1 == 0)
+            if (Level_Score >= TargetScore && humanCount >= 5 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 7)
@@ -532,11 +532,11 @@ public class Controller : MonoBehaviour
             {
                 tasks[0].text = "Cars: " + carCount + " /";
             }
-            if (Level_Score >= TargetScore && carCount >= 2 && l1 == 0)
+            if (Level_Score >= TargetScore && carCount >= 2 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 8)
@@ -550,11 +550,11 @@ public class Controller : MonoBehaviour
             {
                 tasks[0].text = "Robot: " + mechRobotCount + " /";
             }
-            if (Level_Score >= TargetScore && mechRobotCount >= 1 && l1 == 0)
+            if (Level_Score >= TargetScore && mechRobotCount >= 1 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 9)
@@ -577,11 +577,11 @@ public class Controller : MonoBehaviour
             {
                 tasks[1].text = "Humans: " + humanCount + " /";
             }
-            if (Level_Score >= TargetScore && mechRobotCount >= 2 && humanCount >= 3 && l1 == 0)
+            if (Level_Score >= TargetScore && mechRobotCount >= 2 && humanCount >= 3 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 10)
@@ -595,11 +595,11 @@ public class Controller : MonoBehaviour
             {
                 tasks[0].text = "Robot: " + fRoboCount + " /";
             }
-            if (Level_Score >= TargetScore && fRoboCount >= 2 && l1 == 0)
+            if (Level_Score >= TargetScore && fRoboCount >= 2 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 11)
@@ -623,11 +623,11 @@ public class Controller : MonoBehaviour
                 tasks[1].text = "War Robot: " + mechRobotCount + " /";
             }
 
-            if (Level_Score >= TargetScore && mechRobotCount >= 1 && fRoboCount >= 2 && l1 == 0)
+            if (Level_Score >= TargetScore && mechRobotCount >= 1 && fRoboCount >= 2 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 12)
@@ -642,11 +642,11 @@ public class Controller : MonoBehaviour
                 tasks[0].text = "Dino Robot: " + dinoRobot + " /";
             }
 
-            if (Level_Score >= TargetScore && dinoRobot >= 1 && l1 == 0)
+            if (Level_Score >= TargetScore && dinoRobot >= 1 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 13)
@@ -670,11 +670,11 @@ public class Controller : MonoBehaviour
             {
                 tasks[1].text = "Dino Robot: " + dinoRobot + " /";
             }
-            if (Level_Score >= TargetScore && mechRobotCount >= 1 && dinoRobot >= 1 && l1 == 0)
+            if (Level_Score >= TargetScore && mechRobotCount >= 1 && dinoRobot >= 1 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 14)
@@ -697,11 +697,11 @@ public class Controller : MonoBehaviour
             {
                 tasks[1].text = "War Robot: " + mechRobotCount + " /";
             }
-            if (Level_Score >= TargetScore && mechRobotCount >= 1 && carCount >= 1 && l1 == 0)
+            if (Level_Score >= TargetScore && mechRobotCount >= 1 && carCount >= 1 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 15)
@@ -724,11 +724,11 @@ public class Controller : MonoBehaviour
             {
                 tasks[1].text = "Civil Robot: " + kRobotCount + " /";
             }
-            if (Level_Score >= TargetScore && mechRobotCount >= 2 && kRobotCount >= 2 && l1 == 0)
+            if (Level_Score >= TargetScore && mechRobotCount >= 2 && kRobotCount >= 2 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 16)
@@ -742,11 +742,11 @@ public class Controller : MonoBehaviour
             {
                 tasks[0].text = "Army: " + armyCount + " /";
             }
-            if (Level_Score >= TargetScore && armyCount >= 2 && l1 == 0)
+            if (Level_Score >= TargetScore && armyCount >= 2 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 17)
@@ -770,11 +770,11 @@ public class Controller : MonoBehaviour
                 tasks[1].text = "Army: " + armyCount + " /";
             }
 
-            if (Level_Score >= TargetScore && dinoRobot >= 1 && armyCount >= 4 && l1 == 0)
+            if (Level_Score >= TargetScore && dinoRobot >= 1 && armyCount >= 4 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 18)
@@ -807,11 +807,11 @@ public class Controller : MonoBehaviour
                 tasks[2].text = "Humans: " + humanCount + "/";
             }
 
-            if (Level_Score >= TargetScore && carCount >= 1 && fRoboCount >= 2 && humanCount >= 3 && l1 == 0)
+            if (Level_Score >= TargetScore && carCount >= 1 && fRoboCount >= 2 && humanCount >= 3 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 19)
@@ -844,11 +844,11 @@ public class Controller : MonoBehaviour
                 tasks[2].text = "Army: " + armyCount + "/";
             }
 
-            if (Level_Score >= TargetScore && kRobotCount >= 1 && mechRobotCount >= 2 && armyCount >= 3 && l1 == 0)
+            if (Level_Score >= TargetScore && kRobotCount >= 1 && mechRobotCount >= 2 && armyCount >= 3 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 20)
@@ -863,11 +863,11 @@ public class Controller : MonoBehaviour
                 tasks[0].text = "Robot: " + mechRobotCount + " /";
             }
 
-            if (Level_Score >= TargetScore && mechRobotCount >= 1 && l1 == 0)
+            if (Level_Score >= TargetScore && mechRobotCount >= 1 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 22)
@@ -891,11 +891,11 @@ public class Controller : MonoBehaviour
                 tasks[1].text = "KungFu Robo: " + fRoboCount + " /";
             }
 
-            if (Level_Score >= TargetScore && fRoboCount >= 2 && carCount >= 2 && l1 == 0)
+            if (Level_Score >= TargetScore && fRoboCount >= 2 && carCount >= 2 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 23)
@@ -910,11 +910,11 @@ public class Controller : MonoBehaviour
                 tasks[0].text = "Robot: " + mechRobotCount + " /";
             }
 
-            if (Level_Score >= TargetScore && mechRobotCount >= 2 && l1 == 0)
+            if (Level_Score >= TargetScore && mechRobotCount >= 2 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 24)
@@ -938,11 +938,11 @@ public class Controller : MonoBehaviour
                 tasks[1].text = "Army: " + armyCount + " /";
             }
 
-            if (Level_Score >= TargetScore && mechRobotCount >= 3 && armyCount >= 5 && l1 == 0)
+            if (Level_Score >= TargetScore && mechRobotCount >= 3 && armyCount >= 5 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         else if (indexLevel == 25)
@@ -957,18 +957,18 @@ public class Controller : MonoBehaviour
                 tasks[0].text = "Robots: " + mechRobotCount + " /";
             }
 
-            if (Level_Score >= TargetScore && mechRobotCount >= 6 && l1 == 0)
+            if (Level_Score >= TargetScore && mechRobotCount >= 6 && successLatch == 0)
             {
                 Level_Score = TargetScore;
                 StartCoroutine(Wait_Success());
-                l1 = 1;
+                successLatch = 1;
             }
         }
         // interval only goes negative inside convertToHHMMSS. Setting it back to 0 keeps this
         // branch from starting Wait_Fail again next frame. It also stops the time display, because
-        // the next test requires interval > 0. Once a success has started (l1 set), running out of
-        // time no longer fails the level.
-        if (interval < 0f && l1 == 0)
+        // the next test requires interval > 0. Once a success has started (successLatch set),
+        // running out of time no longer fails the level.
+        if (interval < 0f && successLatch == 0)
         {
             StartCoroutine(Wait_Fail());
             interval = 0f;
@@ -1021,8 +1021,8 @@ public class Controller : MonoBehaviour
     {
         PlaySound();
         allAds.adMobIntWithUnity();
-        // Reloading the scene recreates this component, so scores, counters and l1 start from zero
-        // again.
+        // Reloading the scene recreates this component, so scores, counters and successLatch start
+        // from zero again.
         Application.LoadLevel(Application.loadedLevel);
     }
     public void Home()
