@@ -52,7 +52,7 @@ public class Controller : MonoBehaviour
     public GameObject[] positions;
     public GameObject MainPlayers;
 
-    bool time;
+    bool countdownStarted;
     int successLatch;
 
     void Start()
@@ -391,8 +391,8 @@ public class Controller : MonoBehaviour
     public string convertToHHMMSS(float seconds)
     {
         // Besides formatting, this call is the only place the countdown advances. It runs only
-        // while Update sees interval > 0 and time set, so the clock stays frozen until Ok() is
-        // pressed. Time.deltaTime is scaled, so a timeScale of 0 from Pause() also stops it.
+        // while Update sees interval > 0 and countdownStarted set, so the clock stays frozen until
+        // Ok() is pressed. Time.deltaTime is scaled, so a timeScale of 0 from Pause() also stops it.
         interval -= Time.deltaTime;
         sec = Mathf.FloorToInt(interval);
         float tempSecs = seconds % 60f;
@@ -974,7 +974,7 @@ public class Controller : MonoBehaviour
             interval = 0f;
         }
 
-        if (interval > 0 && time)
+        if (interval > 0 && countdownStarted)
         {
             // interval is read as the argument before convertToHHMMSS lowers it, so the label
             // shows the time at the start of this frame.
@@ -1089,14 +1089,14 @@ public class Controller : MonoBehaviour
         Time.timeScale = 0f;
     }
     /// <summary>
-    /// Pressing Ok on the start panel is what sets time, so the countdown does not run while the
-    /// mission is shown.
+    /// Pressing Ok on the start panel is what sets countdownStarted, so the countdown does not run
+    /// while the mission is shown.
     /// </summary>
     public void Ok()
     {
         allAds.adMobInt();
         PlaySound();
-        time = true;
+        countdownStarted = true;
         Cfpp.SetActive(true);
         StartTask.SetActive(false);
     }
