@@ -399,13 +399,9 @@ public class Controller : MonoBehaviour
         float minutes = Mathf.Floor((seconds % 3600f) / 60f);
         float tempHours = Mathf.Floor(seconds / 3600f);
         // Under an hour, the hour field and its colon are left out entirely.
-        string text = tempHours == 0 ? string.Empty : doubleDigitFormat((uint)tempHours) + ":";
-        string[] array = new string[3];
-        string text2 = (minutes <= 0f) ? "00" : doubleDigitFormat((uint)minutes);
-        array[0] = text + text2;
-        array[1] = ":";
-        array[2] = ((tempSecs <= 0f) ? "00" : doubleDigitFormat((uint)tempSecs));
-        return string.Concat(array);
+        string hoursText = tempHours == 0 ? string.Empty : doubleDigitFormat((uint)tempHours) + ":";
+        string minutesText = (minutes <= 0f) ? "00" : doubleDigitFormat((uint)minutes);
+        return hoursText + minutesText + ":" + ((tempSecs <= 0f) ? "00" : doubleDigitFormat((uint)tempSecs));
     }
     /// <summary>
     /// Pads 0 to 9 with a leading zero: 7 becomes "07", while 12 stays "12".
