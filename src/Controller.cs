@@ -1109,8 +1109,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +4";
             Level_Score += 4;
             AudioSource.PlayClipAtPoint(explosiveAudio, transform.position);
-            GameObject gameObject = Instantiate(Particle_Generate[4], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject));
+            GameObject effect = Instantiate(Particle_Generate[4], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
 
@@ -1119,8 +1119,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +3";
             Level_Score += 3;
             AudioSource.PlayClipAtPoint(sound, transform.position);
-            GameObject gameObject1 = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject1));
+            GameObject effect = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.CompareTag("signboard"))
@@ -1128,8 +1128,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +3";
             Level_Score += 3;
             AudioSource.PlayClipAtPoint(signBoard, transform.position);
-            GameObject gameObject2 = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject2));
+            GameObject effect = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "hydrant")
@@ -1137,8 +1137,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +2";
             Level_Score += 2;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject3 = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject3));
+            GameObject effect = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             // Hydrants take the no-force path, so they vanish on contact instead of being knocked
             // away.
             HitNF(col);
@@ -1148,8 +1148,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +7";
             Level_Score += 7;
             AudioSource.PlayClipAtPoint(treeAudio, transform.position);
-            GameObject gameObject4 = Instantiate(Particle_Generate[1], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject4));
+            GameObject effect = Instantiate(Particle_Generate[1], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "car")
@@ -1157,8 +1157,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +10";
             Level_Score += 10;
             AudioSource.PlayClipAtPoint(explosiveAudio, transform.position);
-            GameObject gameObject5 = Instantiate(Particle_Generate[2], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject5));
+            GameObject effect = Instantiate(Particle_Generate[2], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "Enemy1")
@@ -1166,8 +1166,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +10";
             Level_Score += 10;
             AudioSource.PlayClipAtPoint(explosiveAudio, transform.position);
-            GameObject gameObject5 = Instantiate(Particle_Generate[2], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject5));
+            GameObject effect = Instantiate(Particle_Generate[2], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
             // Enemy1 is the only tag in this handler that advances a kill counter. It scores like
             // a plain car and also counts toward carCount for the car tasks.
@@ -1178,8 +1178,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +5";
             Level_Score += 5;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject6 = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject6));
+            GameObject effect = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "trash")
@@ -1187,8 +1187,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +4";
             Level_Score += 4;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject7 = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject7));
+            GameObject effect = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "bench")
@@ -1196,8 +1196,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +3";
             Level_Score += 3;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject8 = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject8));
+            GameObject effect = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "gasBottle")
@@ -1205,8 +1205,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +4";
             Level_Score += 4;
             AudioSource.PlayClipAtPoint(explosiveAudio, transform.position);
-            GameObject gameObject9 = Instantiate(Particle_Generate[4], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject9));
+            GameObject effect = Instantiate(Particle_Generate[4], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "MailBox")
@@ -1214,8 +1214,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +3";
             Level_Score += 3;
             AudioSource.PlayClipAtPoint(mailBoxAudio, transform.position);
-            GameObject gameObject10 = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject10));
+            GameObject effect = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "Grill")
@@ -1223,8 +1223,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +4";
             Level_Score += 4;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject11 = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject11));
+            GameObject effect = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "BusStop")
@@ -1232,8 +1232,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +6";
             Level_Score += 6;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject12 = Instantiate(Particle_Generate[2], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject12));
+            GameObject effect = Instantiate(Particle_Generate[2], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "Straw2")
@@ -1241,8 +1241,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +4";
             Level_Score += 4;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject13 = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject13));
+            GameObject effect = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "Pack")
@@ -1250,8 +1250,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +4";
             Level_Score += 4;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject14 = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject14));
+            GameObject effect = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "RailStop")
@@ -1259,8 +1259,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +5";
             Level_Score += 5;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject15 = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject15));
+            GameObject effect = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "Rock")
@@ -1268,8 +1268,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +7";
             Level_Score += 7;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject16 = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject16));
+            GameObject effect = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "Lumber")
@@ -1277,8 +1277,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +8";
             Level_Score += 8;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject17 = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject17));
+            GameObject effect = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "Telegraph")
@@ -1286,8 +1286,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +4";
             Level_Score += 4;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject18 = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject18));
+            GameObject effect = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "RailDeck")
@@ -1295,8 +1295,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +6";
             Level_Score += 6;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject19 = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject19));
+            GameObject effect = Instantiate(Particle_Generate[3], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.CompareTag("train"))
@@ -1304,8 +1304,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +14";
             Level_Score += 14;
             AudioSource.PlayClipAtPoint(explosiveAudio, transform.position);
-            GameObject gameObject22 = Instantiate(Particle_Generate[2], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject22));
+            GameObject effect = Instantiate(Particle_Generate[2], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
         if (col.gameObject.tag == "Umbrella")
@@ -1313,8 +1313,8 @@ public class Controller : MonoBehaviour
             trigShow.text = " +6";
             Level_Score += 6;
             AudioSource.PlayClipAtPoint(hydrantAudio, transform.position);
-            GameObject gameObject22 = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
-            StartCoroutine(Wait_Particle(gameObject22));
+            GameObject effect = Instantiate(Particle_Generate[0], Pos_Gen.position, Pos_Gen.rotation) as GameObject;
+            StartCoroutine(Wait_Particle(effect));
             Hit(col);
         }
     }
@@ -1323,10 +1323,10 @@ public class Controller : MonoBehaviour
         // The object flies for 0.8 seconds, then the debris effect from slot 5 appears on it. Both
         // are removed 0.7 seconds later, 1.5 seconds in all.
         yield return new WaitForSeconds(0.8f);
-        GameObject paricle = Instantiate(Particle_Generate[5], col.transform.position, col.transform.rotation) as GameObject;
+        GameObject particle = Instantiate(Particle_Generate[5], col.transform.position, col.transform.rotation) as GameObject;
         yield return new WaitForSeconds(0.7f);
         Destroy(col.gameObject);
-        Destroy(paricle);
+        Destroy(particle);
     }
     public IEnumerator Wait_Destroy2(ControllerColliderHit col)
     {
@@ -1335,17 +1335,17 @@ public class Controller : MonoBehaviour
         Destroy(col.gameObject);
         // Destroy is deferred until the end of the frame, so col.transform can still be read right
         // after the call.
-        GameObject paricle = Instantiate(Particle_Generate[5], col.transform.position, col.transform.rotation) as GameObject;
+        GameObject particle = Instantiate(Particle_Generate[5], col.transform.position, col.transform.rotation) as GameObject;
         yield return new WaitForSeconds(1.5f);
-        Destroy(paricle);
+        Destroy(particle);
     }
     /// <summary>
     /// Removes an effect spawned by OnControllerColliderHit after one second of scaled time.
     /// </summary>
-    public IEnumerator Wait_Particle(GameObject prtcl)
+    public IEnumerator Wait_Particle(GameObject particle)
     {
         yield return new WaitForSeconds(1f);
-        Destroy(prtcl);
+        Destroy(particle);
     }
     void Hit(ControllerColliderHit col)
     {
